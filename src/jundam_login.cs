@@ -117,9 +117,9 @@ namespace yeti.schoolmaster.login_com
             for (int i = 0; i < this.listView1.Items.Count; i++)
             {
                 // Built in the same format load_data_to_listview uses, with spaces removed from
-                // the class as they are on insert, so matching text means the same
-                // grade-class-subject.
-                string se = "◈" + this.comboBox2.Text + "학년 " + this.textBox3.Text.Replace(" ", "") + "반-" + this.comboBox1.Text;
+                // the class and "동아리" stored as "동아" as they are on insert, so matching text
+                // means the same grade-class-subject.
+                string se = "◈" + this.comboBox2.Text + "학년 " + this.textBox3.Text.Replace(" ", "") + "반-" + this.comboBox1.Text.Replace("동아리", "동아");
                 if (this.listView1.Items[i].Text == se)
                 {
                     MessageBox.Show(" 이미 등록된 '학년-반-과목' 입니다. ");

@@ -83,6 +83,19 @@ namespace jundam_tests
         }
 
         [Fact]
+        public void Add_Club동아리Twice_StaysOneRow_WithTheMessage()
+        {
+            jundam_login form = Open();
+            Show(form, () =>
+            {
+                Add(form, "3", "동아리", "2");
+                Add(form, "3", "동아리", "2");
+            });
+            Assert.Equal(new[] { " 이미 등록된 '학년-반-과목' 입니다. " }, Messages);
+            Assert.Equal(new[] { "3|2|동아" }, Sql("user1", "select jyear, jban, jsubj from jundam"));
+        }
+
+        [Fact]
         public void Add_RefusesEachIncompleteOrRepeatedEntry_WithItsMessage()
         {
             jundam_login form = Open();
