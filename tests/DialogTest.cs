@@ -24,6 +24,7 @@ namespace jundam_tests
         private static readonly int port = FreePort();
         protected static readonly string WebFolder = Path.Combine(Path.GetTempPath(), "jundam-web-" + port);
         private readonly string home = Environment.CurrentDirectory;
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "jundam-" + Guid.NewGuid());
 
         /// <summary>The texts of the popups and message boxes, in the order they were answered.</summary>
         protected readonly List<string> Messages = new List<string>();
@@ -38,7 +39,6 @@ namespace jundam_tests
 
         protected DialogTest()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "jundam-" + Guid.NewGuid());
             Directory.CreateDirectory(Path.Combine(dir, "user1"));
             foreach (string file in new[] { "smico6.i", "usd.ini", "jundam.sql" })
             {
@@ -56,6 +56,7 @@ namespace jundam_tests
         public void Dispose()
         {
             Environment.CurrentDirectory = home;
+            Directory.Delete(dir, true);
         }
 
         private static int FreePort()

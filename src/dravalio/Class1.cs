@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Net.NetworkInformation;
 
 namespace dravalio.schoolmaster.smhamsu
@@ -16,7 +15,7 @@ namespace dravalio.schoolmaster.smhamsu
         /// </summary>
         public static string convert_tolongname(string code)
         {
-            foreach (string subject in new List<string> { "국어", "수학", "안전", "자율", "동아", "봉사", "진로", "영어", "체육", "음악", "과학", "실과", "도덕", "미술", "사회", "창체" })
+            foreach (string subject in new[] { "국어", "수학", "안전", "자율", "동아", "봉사", "진로", "영어", "체육", "음악", "과학", "실과", "도덕", "미술", "사회", "창체" })
             {
                 if (subject[0].ToString() == code)
                 {
