@@ -109,6 +109,7 @@ namespace yeti.schoolmaster.login_com
                 DialogResult aa5 = kks.ShowDialog();
                 if (aa5 != DialogResult.Yes)
                 {
+                    kks.Dispose();
                     return;
                 }
                 kks.Dispose();
@@ -653,6 +654,7 @@ namespace yeti.schoolmaster.login_com
             DialogResult aa5 = kks.ShowDialog();
             if (aa5 != DialogResult.Yes)
             {
+                kks.Dispose();
                 if (aa5 == DialogResult.No)
                 {
                     return;
