@@ -580,7 +580,7 @@ namespace yeti.schoolmaster.login_com
         /// each grade change. Grades 1–2 get their own list, grades 3–4 another, and anything else
         /// gets the list that includes "실과".
         /// </summary>
-        private void comboBox2_TextChanged(object sender, EventArgs e)
+        private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
             comboBox1.Items.Clear();
             if (comboBox2.Text == "1" || comboBox2.Text == "2")
