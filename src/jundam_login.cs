@@ -23,19 +23,19 @@ namespace yeti.schoolmaster.login_com
         /// Teacher number used for every add, list and delete in this form.
         /// </summary>
         private int jjno = 1;
-        List<string> tj_webnn = new List<string>();
+        List<string> web_entries = new List<string>();
 
 
         private bool jundamsubj_changed = false;
 
-        public jundam_login(string logjiyukk, string loghakk, string userdirr, string jundamnamee)
+        public jundam_login(string logjiyuk, string loghak, string userdir, string jundamname)
         {
             this.InitializeComponent();
             this.Icon = new System.Drawing.Icon("smico6.i");
-            this.loghak = loghakk;
-            this.logjiyuk = logjiyukk;
-            this.userdir = userdirr;
-            this.jundamname = jundamnamee;
+            this.loghak = loghak;
+            this.logjiyuk = logjiyuk;
+            this.userdir = userdir;
+            this.jundamname = jundamname;
             load_data_to_listview();
         }
 
@@ -98,21 +98,21 @@ namespace yeti.schoolmaster.login_com
             if (textBox3.Text[textBox3.Text.Length - 1].ToString() == "반")
             {
                 string msg = "반명 뒤에는 반은 빼고 입력해주세요. 반명이 『" + this.textBox3.Text + "』이 맞습니까?";
-                kjuclass.Form1 kks = new kjuclass.Form1(2, true, msg, "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center);
-                kks.kju_margin_x = 20;
-                kks.kju_image_view = true;
-                kks.kju_image_size = new Size(40, 40);
-                kks.kju_image = kjuclass.Form1.image_selection.Important;
-                kks.kju_Parent_location = this.Location;
-                kks.kju_Parent_size = this.Size;
-                kks.kju_X_move = -10;
-                DialogResult aa5 = kks.ShowDialog();
-                if (aa5 != DialogResult.Yes)
+                kjuclass.Form1 popup = new kjuclass.Form1(2, true, msg, "예", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center);
+                popup.kju_margin_x = 20;
+                popup.kju_image_view = true;
+                popup.kju_image_size = new Size(40, 40);
+                popup.kju_image = kjuclass.Form1.image_selection.Important;
+                popup.kju_Parent_location = this.Location;
+                popup.kju_Parent_size = this.Size;
+                popup.kju_X_move = -10;
+                DialogResult answer = popup.ShowDialog();
+                if (answer != DialogResult.Yes)
                 {
-                    kks.Dispose();
+                    popup.Dispose();
                     return;
                 }
-                kks.Dispose();
+                popup.Dispose();
             }
 
             for (int i = 0; i < this.listView1.Items.Count; i++)
@@ -120,8 +120,8 @@ namespace yeti.schoolmaster.login_com
                 // Built in the same format load_data_to_listview uses, with spaces removed from
                 // the class and "동아리" stored as "동아" as they are on insert, so matching text
                 // means the same grade-class-subject.
-                string se = "◈" + this.comboBox2.Text + "학년 " + this.textBox3.Text.Replace(" ", "") + "반-" + this.comboBox1.Text.Replace("동아리", "동아");
-                if (this.listView1.Items[i].Text == se)
+                string entry = "◈" + this.comboBox2.Text + "학년 " + this.textBox3.Text.Replace(" ", "") + "반-" + this.comboBox1.Text.Replace("동아리", "동아");
+                if (this.listView1.Items[i].Text == entry)
                 {
                     MessageBox.Show(" 이미 등록된 '학년-반-과목' 입니다. ");
                     this.textBox3.Focus();
@@ -152,42 +152,42 @@ namespace yeti.schoolmaster.login_com
         /// than seven fields are skipped. An entry whose grade-class-subject is already listed is
         /// not inserted again.
         /// </summary>
-        private void add_jundam_ban(List<string> nn)
+        private void add_jundam_ban(List<string> entries)
         {
-            OleDbConnection Connj = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=.\\" + userdir + "\\jundam.mdb");
-            Connj.Open();
-            foreach (string n in nn)
+            OleDbConnection connection = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=.\\" + userdir + "\\jundam.mdb");
+            connection.Open();
+            foreach (string entry in entries)
             {
-                string[] vv = n.Split('レ');
+                string[] fields = entry.Split('レ');
                 // Only fields 0 to 4 are read. hakgi1 and hakgi2 are always written as '1'.
-                if (vv.Length >= 7)
+                if (fields.Length >= 7)
                 {
-                    bool bbang = false;
+                    bool listed = false;
                     // This only checks rows already shown in listView1, which is not reloaded
-                    // inside the loop. Duplicates within nn itself get past this check and are
+                    // inside the loop. Duplicates within entries get past this check and are
                     // removed by fix_jundam_jungbok_reg afterwards.
                     for (int i = 0; i < this.listView1.Items.Count; i++)
                     {
-                        string se = "◈" + vv[2] + "학년 " + vv[3].Replace(" ", "") + "반-" + vv[4];
-                        if (this.listView1.Items[i].Text == se)
+                        string text = "◈" + fields[2] + "학년 " + fields[3].Replace(" ", "") + "반-" + fields[4];
+                        if (this.listView1.Items[i].Text == text)
                         {
-                            bbang = true;
+                            listed = true;
                         }
                     }
-                    if (!bbang)
+                    if (!listed)
                     {
-                        OleDbCommand oDc = new OleDbCommand("insert into jundam(jno, jname, jyear, jban, jsubj, hakgi1, hakgi2) values(" + vv[0] + ", ?, ?, ?, ?, '1', '1')", Connj);
-                        oDc.Parameters.AddWithValue("?", vv[1].Replace(" ", ""));
-                        oDc.Parameters.AddWithValue("?", vv[2]);
-                        oDc.Parameters.AddWithValue("?", vv[3].Replace(" ", ""));
-                        oDc.Parameters.AddWithValue("?", vv[4]);
-                        oDc.ExecuteNonQuery();
+                        OleDbCommand insertCmd = new OleDbCommand("insert into jundam(jno, jname, jyear, jban, jsubj, hakgi1, hakgi2) values(" + fields[0] + ", ?, ?, ?, ?, '1', '1')", connection);
+                        insertCmd.Parameters.AddWithValue("?", fields[1].Replace(" ", ""));
+                        insertCmd.Parameters.AddWithValue("?", fields[2]);
+                        insertCmd.Parameters.AddWithValue("?", fields[3].Replace(" ", ""));
+                        insertCmd.Parameters.AddWithValue("?", fields[4]);
+                        insertCmd.ExecuteNonQuery();
                         jundamsubj_changed = true;
                     }
                 }
             }
-            fix_jundam_jungbok_reg(Connj);
-            Connj.Close();
+            fix_jundam_jungbok_reg(connection);
+            connection.Close();
             this.load_data_to_listview();
             this.textBox3.Focus();
             this.textBox3.SelectAll();
@@ -220,34 +220,34 @@ namespace yeti.schoolmaster.login_com
         /// seven-column row remains once. The key is the fields joined with 'レ', the same separator
         /// add_jundam_ban splits on.
         /// </summary>
-        private void fix_jundam_jungbok_reg(OleDbConnection Connj)
+        private void fix_jundam_jungbok_reg(OleDbConnection connection)
         {
-            List<string> tempdata = new List<string>();
-            OleDbCommand oDc = new OleDbCommand("Select jno, jname, jyear, jban, jsubj, hakgi1, hakgi2 From jundam", Connj);
-            OleDbDataReader oDR = oDc.ExecuteReader();
-            while (oDR.Read())
+            List<string> rows = new List<string>();
+            OleDbCommand selectCmd = new OleDbCommand("Select jno, jname, jyear, jban, jsubj, hakgi1, hakgi2 From jundam", connection);
+            OleDbDataReader reader = selectCmd.ExecuteReader();
+            while (reader.Read())
             {
-                string new_jundam = oDR[0].ToString() + "レ" + oDR[1].ToString() + "レ" + oDR[2].ToString() + "レ" + oDR[3].ToString() + "レ" + oDR[4].ToString() + "レ" + oDR[5].ToString() + "レ" + oDR[6].ToString();
-                if (!tempdata.Contains(new_jundam))
+                string row = reader[0].ToString() + "レ" + reader[1].ToString() + "レ" + reader[2].ToString() + "レ" + reader[3].ToString() + "レ" + reader[4].ToString() + "レ" + reader[5].ToString() + "レ" + reader[6].ToString();
+                if (!rows.Contains(row))
                 {
-                    tempdata.Add(new_jundam);
+                    rows.Add(row);
                 }
             }
             // The reader must be closed before the delete and the inserts run on the same
             // connection, because OleDb allows no other command while a reader is open.
-            oDR.Close();
-            new OleDbCommand("delete from jundam", Connj).ExecuteNonQuery();
-            foreach (string nn in tempdata)
+            reader.Close();
+            new OleDbCommand("delete from jundam", connection).ExecuteNonQuery();
+            foreach (string row in rows)
             {
-                string[] sstring = nn.Split('レ');
-                OleDbCommand oDc2 = new OleDbCommand("insert into jundam (jno, jname, jyear, jban, jsubj, hakgi1, hakgi2) values(" + sstring[0] + ", ?, ?, ?, ?, ?, ?)", Connj);
-                oDc2.Parameters.AddWithValue("?", sstring[1]);
-                oDc2.Parameters.AddWithValue("?", sstring[2]);
-                oDc2.Parameters.AddWithValue("?", sstring[3]);
-                oDc2.Parameters.AddWithValue("?", sstring[4]);
-                oDc2.Parameters.AddWithValue("?", sstring[5]);
-                oDc2.Parameters.AddWithValue("?", sstring[6]);
-                oDc2.ExecuteNonQuery();
+                string[] fields = row.Split('レ');
+                OleDbCommand insertCmd = new OleDbCommand("insert into jundam (jno, jname, jyear, jban, jsubj, hakgi1, hakgi2) values(" + fields[0] + ", ?, ?, ?, ?, ?, ?)", connection);
+                insertCmd.Parameters.AddWithValue("?", fields[1]);
+                insertCmd.Parameters.AddWithValue("?", fields[2]);
+                insertCmd.Parameters.AddWithValue("?", fields[3]);
+                insertCmd.Parameters.AddWithValue("?", fields[4]);
+                insertCmd.Parameters.AddWithValue("?", fields[5]);
+                insertCmd.Parameters.AddWithValue("?", fields[6]);
+                insertCmd.ExecuteNonQuery();
             }
         }
 
@@ -272,7 +272,7 @@ namespace yeti.schoolmaster.login_com
                 // Item text has the form "◈3학년 2반-영어". Splitting on ' ' and then '-' gives ["2반",
                 // "영어"]. This works because the class name is stored without spaces and cannot
                 // contain '-'.
-                string[] array = this.listView1.SelectedItems[i].Text.Split(new char[]
+                string[] classAndSubject = this.listView1.SelectedItems[i].Text.Split(new char[]
                 {
                     ' '
                 })[1].Split(new char[]
@@ -284,8 +284,8 @@ namespace yeti.schoolmaster.login_com
                 // "3".
                 deleteCmd.Parameters.AddWithValue("?", this.listView1.SelectedItems[i].Text[1].ToString());
                 // Drops the trailing "반", so "2반" becomes "2". This matches jban as it was stored.
-                deleteCmd.Parameters.AddWithValue("?", array[0].Substring(0, array[0].Length - 1));
-                deleteCmd.Parameters.AddWithValue("?", array[1]);
+                deleteCmd.Parameters.AddWithValue("?", classAndSubject[0].Substring(0, classAndSubject[0].Length - 1));
+                deleteCmd.Parameters.AddWithValue("?", classAndSubject[1]);
                 deleteCmd.ExecuteNonQuery();
             }
             oleDbConnection.Close();
@@ -643,28 +643,28 @@ namespace yeti.schoolmaster.login_com
             }
 
             string msg = "선생님께서 수업하실 반이 모두 등록되었는지 확인하시고 저장하시려면 확인을 클릭하세요.";
-            kjuclass.Form1 kks = new kjuclass.Form1(2, true, msg, "확인", "취소", "취소", kjuclass.Form1.poptext_aligion.Center);
-            kks.kju_margin_x = 20;
-            kks.kju_image_view = true;
-            kks.kju_image_size = new Size(40, 40);
-            kks.kju_image = kjuclass.Form1.image_selection.Important;
-            kks.kju_Parent_location = this.Location;
-            kks.kju_Parent_size = this.Size;
-            kks.kju_X_move = -10;
-            DialogResult aa5 = kks.ShowDialog();
-            if (aa5 != DialogResult.Yes)
+            kjuclass.Form1 popup = new kjuclass.Form1(2, true, msg, "확인", "취소", "취소", kjuclass.Form1.poptext_aligion.Center);
+            popup.kju_margin_x = 20;
+            popup.kju_image_view = true;
+            popup.kju_image_size = new Size(40, 40);
+            popup.kju_image = kjuclass.Form1.image_selection.Important;
+            popup.kju_Parent_location = this.Location;
+            popup.kju_Parent_size = this.Size;
+            popup.kju_X_move = -10;
+            DialogResult answer = popup.ShowDialog();
+            if (answer != DialogResult.Yes)
             {
-                kks.Dispose();
-                if (aa5 == DialogResult.No)
+                popup.Dispose();
+                if (answer == DialogResult.No)
                 {
                     return;
                 }
-                else if (aa5 == DialogResult.Cancel)
+                else if (answer == DialogResult.Cancel)
                 {
                     return;
                 }
             }
-            kks.Dispose();
+            popup.Dispose();
             upload_jundamreg();
 
             this.DialogResult = DialogResult.OK;
@@ -722,21 +722,21 @@ namespace yeti.schoolmaster.login_com
         /// <summary>
         /// Mode 1 shows a single-button message.
         /// </summary>
-        private void show_popup_message(string aa, kjuclass.Form1.image_selection icon)
+        private void show_popup_message(string message, kjuclass.Form1.image_selection icon)
         {
-            kjuclass.Form1 kks = new kjuclass.Form1(1, true, aa, "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center);
-            kks.kju_margin_x = 20;
-            kks.kju_image_view = true;
-            kks.kju_image_size = new Size(40, 40);
-            kks.kju_image = icon;
-            kks.kju_Parent_location = this.Location;
-            kks.kju_Parent_size = this.Size;
-            kks.kju_X_move = -10;
-            DialogResult aa4 = kks.ShowDialog();
-            if (aa4 != DialogResult.Yes)
+            kjuclass.Form1 popup = new kjuclass.Form1(1, true, message, "확 인", "아니오", "취소", kjuclass.Form1.poptext_aligion.Center);
+            popup.kju_margin_x = 20;
+            popup.kju_image_view = true;
+            popup.kju_image_size = new Size(40, 40);
+            popup.kju_image = icon;
+            popup.kju_Parent_location = this.Location;
+            popup.kju_Parent_size = this.Size;
+            popup.kju_X_move = -10;
+            DialogResult answer = popup.ShowDialog();
+            if (answer != DialogResult.Yes)
             {
             }
-            kks.Dispose();
+            popup.Dispose();
         }
 
         /// <summary>
@@ -746,16 +746,16 @@ namespace yeti.schoolmaster.login_com
         /// </summary>
         private void textBox3_Validating(object sender, CancelEventArgs e)
         {
-            System.Windows.Forms.TextBox cntl = (System.Windows.Forms.TextBox)sender;
-            cntl.Text = cntl.Text.ToLower();
-            string[] ccc = { "'", "^", "#", "*", "_", "-", ",", ".", "!", "~", "@", "$", "%", "(", ")", "+", "{", "[", "}", "]", "|", @"\", ";", ":", "\"", "<", ">" };
-            foreach (string aa in ccc)
+            System.Windows.Forms.TextBox textBox = (System.Windows.Forms.TextBox)sender;
+            textBox.Text = textBox.Text.ToLower();
+            string[] specialCharacters = { "'", "^", "#", "*", "_", "-", ",", ".", "!", "~", "@", "$", "%", "(", ")", "+", "{", "[", "}", "]", "|", @"\", ";", ":", "\"", "<", ">" };
+            foreach (string special in specialCharacters)
             {
-                if (cntl.Text.Contains(aa))
+                if (textBox.Text.Contains(special))
                 {
                     MessageBox.Show("반명에는 특수문자가 포함될 수 없습니다. 특수문자를 빼고 다시 입력해주세요.");
-                    cntl.Text = "";
-                    cntl.Focus();
+                    textBox.Text = "";
+                    textBox.Focus();
                     return;
                 }
             }
@@ -783,44 +783,44 @@ namespace yeti.schoolmaster.login_com
             }
             // Allowed short subject codes come from orid.ini [subj] key "6". A "창" entry expands
             // to the five codes "자,동,봉,진,안".
-            List<string> oridn = new List<string>(inicls.IniControl.getIni(".\\orid.ini", "subj", "6").Replace("창", "자,동,봉,진,안").Split(','));
-            dravalio.schoolmaster.tukbulsil.Form1 ff7 = new dravalio.schoolmaster.tukbulsil.Form1(1);
-            string tjrrss = ff7.load_tukbulsil_webdb();
-            ff7.Dispose();
+            List<string> subjectCodes = new List<string>(inicls.IniControl.getIni(".\\orid.ini", "subj", "6").Replace("창", "자,동,봉,진,안").Split(','));
+            dravalio.schoolmaster.tukbulsil.Form1 tukbulsilForm = new dravalio.schoolmaster.tukbulsil.Form1(1);
+            string webText = tukbulsilForm.load_tukbulsil_webdb();
+            tukbulsilForm.Dispose();
             // Only the part after the first 'ム' is used. Within it, entries are separated by 'コ',
             // each entry is "nameヲitems", and items are separated by 'レ'.
-            string[] tj_webn = tjrrss.Split('ム');
-            if (tj_webn.Length >= 2)
+            string[] parts = webText.Split('ム');
+            if (parts.Length >= 2)
             {
-                string[] tj_laststr = tj_webn[1].Split('コ');
-                foreach (string ss in tj_laststr)
+                string[] teachers = parts[1].Split('コ');
+                foreach (string teacher in teachers)
                 {
-                    string[] nn = ss.Split('ヲ');
+                    string[] nameAndItems = teacher.Split('ヲ');
                     string hakgi = "0";
                     // Any trailing "1학기"/"2학기" is stripped from the name before it is compared
                     // with jundamname. The term value itself is not used here.
-                    string jmk = get_jundamname(nn[0], ref hakgi);
-                    if (nn.Length >= 2 && this.jundamname == jmk)
+                    string name = get_jundamname(nameAndItems[0], ref hakgi);
+                    if (nameAndItems.Length >= 2 && this.jundamname == name)
                     {
-                        string[] ss2 = nn[1].Split('レ');
-                        foreach (string s2 in ss2)
+                        string[] items = nameAndItems[1].Split('レ');
+                        foreach (string item in items)
                         {
-                            string[] s3 = s2.Split('_');
+                            string[] fields = item.Split('_');
                             // Each item must have at least five '_' fields: [2] grade, [3] class,
-                            // [4] short subject code. Items whose code is not in oridn are
+                            // [4] short subject code. Items whose code is not in subjectCodes are
                             // ignored.
-                            if (s3.Length >= 5 && oridn.Contains(s3[4]))
+                            if (fields.Length >= 5 && subjectCodes.Contains(fields[4]))
                             {
                                 // Built in the entry format add_jundam_ban expects, with jno 1 and
                                 // both term flags '1'.
-                                string tj_name = "1レ" + jmk + "レ" + s3[2] + "レ" + s3[3] + "レ" + dravalio.schoolmaster.smhamsu.Class1.convert_tolongname(s3[4]) + "レ1レ1";
-                                tj_webnn.Add(tj_name);
+                                string entry = "1レ" + name + "レ" + fields[2] + "レ" + fields[3] + "レ" + dravalio.schoolmaster.smhamsu.Class1.convert_tolongname(fields[4]) + "レ1レ1";
+                                web_entries.Add(entry);
                             }
                         }
                     }
                 }
-                tj_webnn.Sort();
-                add_jundam_ban(tj_webnn);
+                web_entries.Sort();
+                add_jundam_ban(web_entries);
             }
         }
 
@@ -829,26 +829,26 @@ namespace yeti.schoolmaster.login_com
         /// characters are returned unchanged with hakgi "0", so a bare "1학기" is never reduced to an
         /// empty name.
         /// </summary>
-        private string get_jundamname(string nn, ref string hakgi)
+        private string get_jundamname(string name, ref string hakgi)
         {
-            if (nn.Length >= 4)
+            if (name.Length >= 4)
             {
-                string aa = nn.Substring(nn.Length - 3);
-                if (aa == "1학기" || aa == "2학기")
+                string term = name.Substring(name.Length - 3);
+                if (term == "1학기" || term == "2학기")
                 {
-                    hakgi = aa[0].ToString();
-                    return nn.Substring(0, nn.Length - 3);
+                    hakgi = term[0].ToString();
+                    return name.Substring(0, name.Length - 3);
                 }
                 else
                 {
                     hakgi = "0";
-                    return nn;
+                    return name;
                 }
             }
             else
             {
                 hakgi = "0";
-                return nn;
+                return name;
             }
         }
 
@@ -859,20 +859,20 @@ namespace yeti.schoolmaster.login_com
         /// </summary>
         private bool upload_jundamreg()
         {
-            string Alljundamstring = jundamname + "ヲ";
+            string entry = jundamname + "ヲ";
             for (int i = 0; i < listView1.Items.Count; i++)
             {
                 // Substring(1) drops the '◈'. The two replacements turn the text into "3レ2レ영어"
                 // before splitting.
-                string[] vvv = listView1.Items[i].Text.Substring(1).Replace("학년 ", "レ").Replace("반-", "レ").Split('レ');
-                if (vvv.Length >= 3)
+                string[] fields = listView1.Items[i].Text.Substring(1).Replace("학년 ", "レ").Replace("반-", "レ").Split('レ');
+                if (fields.Length >= 3)
                 {
-                    Alljundamstring = Alljundamstring + vvv[0] + "_" + vvv[1] + "_" + vvv[2][0].ToString() + "レ";
+                    entry = entry + fields[0] + "_" + fields[1] + "_" + fields[2][0].ToString() + "レ";
                 }
             }
-            Alljundamstring = Alljundamstring.TrimEnd('レ');
-            dravalio.schoolmaster.smhamsu.Form_smhamsu ff1 = new dravalio.schoolmaster.smhamsu.Form_smhamsu(1, this.Location, this.Size);
-            return ff1.jundamreg_load_and_save(Alljundamstring);
+            entry = entry.TrimEnd('レ');
+            dravalio.schoolmaster.smhamsu.Form_smhamsu smhamsuForm = new dravalio.schoolmaster.smhamsu.Form_smhamsu(1, this.Location, this.Size);
+            return smhamsuForm.jundamreg_load_and_save(entry);
         }
 
         /// <summary>
@@ -883,8 +883,8 @@ namespace yeti.schoolmaster.login_com
         {
             for (int i = 0; i < this.listView1.Items.Count; i++)
             {
-                string se = "◈0학년 0반-창체";
-                if (this.listView1.Items[i].Text == se)
+                string entry = "◈0학년 0반-창체";
+                if (this.listView1.Items[i].Text == entry)
                 {
                     MessageBox.Show("창체(동아리)는 이미 등록되었습니다.");
                     return;
@@ -892,12 +892,12 @@ namespace yeti.schoolmaster.login_com
             }
 
 
-            OleDbConnection Conj = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=.\\" + userdir + "\\jundam.mdb");
-            Conj.Open();
-            OleDbCommand insertCmd = new OleDbCommand("insert into jundam(jno, jname, jyear, jban, jsubj, hakgi1, hakgi2) values(" + this.jjno.ToString() + ", ?, '0', '0', '창체', '1', '1')", Conj);
+            OleDbConnection connection = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=.\\" + userdir + "\\jundam.mdb");
+            connection.Open();
+            OleDbCommand insertCmd = new OleDbCommand("insert into jundam(jno, jname, jyear, jban, jsubj, hakgi1, hakgi2) values(" + this.jjno.ToString() + ", ?, '0', '0', '창체', '1', '1')", connection);
             insertCmd.Parameters.AddWithValue("?", this.jundamname.Replace(" ", ""));
             insertCmd.ExecuteNonQuery();
-            Conj.Close();
+            connection.Close();
             this.load_data_to_listview();
             jundamsubj_changed = true;
         }
