@@ -31,7 +31,7 @@ namespace yeti.schoolmaster.login_com
         public jundam_login(string logjiyuk, string loghak, string userdir, string jundamname)
         {
             this.InitializeComponent();
-            this.Icon = new System.Drawing.Icon("smico6.i");
+            this.Icon = new Icon("smico6.i");
             this.loghak = loghak;
             this.logjiyuk = logjiyuk;
             this.userdir = userdir;
@@ -47,7 +47,7 @@ namespace yeti.schoolmaster.login_com
         public jundam_login()
         {
             this.InitializeComponent();
-            this.Icon = new System.Drawing.Icon("smico6.i");
+            this.Icon = new Icon("smico6.i");
             this.loghak = inicls.IniControl.getIni(".\\usd.ini", "login", "ahak");
             this.logjiyuk = inicls.IniControl.getIni(".\\usd.ini", "login", "jiyuk");
             this.userdir = inicls.IniControl.getIni(".\\usd.ini", "login", "user");
@@ -195,9 +195,8 @@ namespace yeti.schoolmaster.login_com
 
         private void load_data_to_listview()
         {
-            string jundamcon = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=.\\" + this.userdir + "\\jundam.mdb";
             this.listView1.Items.Clear();
-            OleDbConnection oleDbConnection = new OleDbConnection(jundamcon);
+            OleDbConnection oleDbConnection = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=.\\" + this.userdir + "\\jundam.mdb");
             oleDbConnection.Open();
             // Only rows for jjno are shown, ordered by grade and then class. jjno is never changed
             // in this class.
@@ -258,8 +257,7 @@ namespace yeti.schoolmaster.login_com
         {
             if (this.listView1.SelectedItems.Count > 0)
             {
-                Point p = new Point(e.X + 7, e.Y - 10);
-                this.contextMenuStrip1.Show(this.listView1, p);
+                this.contextMenuStrip1.Show(this.listView1, new Point(e.X + 7, e.Y - 10));
             }
         }
 
@@ -732,10 +730,7 @@ namespace yeti.schoolmaster.login_com
             popup.kju_Parent_location = this.Location;
             popup.kju_Parent_size = this.Size;
             popup.kju_X_move = -10;
-            DialogResult answer = popup.ShowDialog();
-            if (answer != DialogResult.Yes)
-            {
-            }
+            popup.ShowDialog();
             popup.Dispose();
         }
 
@@ -746,7 +741,7 @@ namespace yeti.schoolmaster.login_com
         /// </summary>
         private void textBox3_Validating(object sender, CancelEventArgs e)
         {
-            System.Windows.Forms.TextBox textBox = (System.Windows.Forms.TextBox)sender;
+            TextBox textBox = (TextBox)sender;
             textBox.Text = textBox.Text.ToLower();
             string[] specialCharacters = { "'", "^", "#", "*", "_", "-", ",", ".", "!", "~", "@", "$", "%", "(", ")", "+", "{", "[", "}", "]", "|", @"\", ";", ":", "\"", "<", ">" };
             foreach (string special in specialCharacters)
@@ -883,8 +878,7 @@ namespace yeti.schoolmaster.login_com
         {
             for (int i = 0; i < this.listView1.Items.Count; i++)
             {
-                string entry = "◈0학년 0반-창체";
-                if (this.listView1.Items[i].Text == entry)
+                if (this.listView1.Items[i].Text == "◈0학년 0반-창체")
                 {
                     MessageBox.Show("창체(동아리)는 이미 등록되었습니다.");
                     return;
