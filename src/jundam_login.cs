@@ -849,7 +849,7 @@ namespace yeti.schoolmaster.login_com
 
         /// <summary>
         /// Turns each list item into "grade_class_subjectInitial". For example, "◈3학년 2반-영어" gives
-        /// "3_2_영" and the creche entry gives "0_0_창". Items are joined with 'レ' after
+        /// "3_2_영" and the 창체 entry gives "0_0_창". Items are joined with 'レ' after
         /// "jundamnameヲ", and the trailing separator is trimmed.
         /// </summary>
         private bool upload_jundamreg()
@@ -871,8 +871,8 @@ namespace yeti.schoolmaster.login_com
         }
 
         /// <summary>
-        /// The creche entry has grade and class "0". It is detected by its display text "◈0학년
-        /// 0반-창체" so it is added only once.
+        /// The 창체 (all-grade activities) entry has grade and class "0". It is detected by its
+        /// display text "◈0학년 0반-창체" so it is added only once.
         /// </summary>
         private void button3_Click(object sender, EventArgs e)
         {

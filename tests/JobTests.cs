@@ -165,7 +165,7 @@ namespace jundam_tests
         }
 
         [Fact]
-        public void AddCreche_ListsItOnce()
+        public void AddActivities_ListsItOnce()
         {
             jundam_login form = Open();
             Show(form, () =>
