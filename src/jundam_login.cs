@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.OleDb;
 using System.Drawing;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using yeti.schoolmaster.login_com.Properties;
 using System.IO;
-using System.IO.Compression;
-using Ionic.Zip;
 
 namespace yeti.schoolmaster.login_com
 {
